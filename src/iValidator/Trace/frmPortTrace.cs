@@ -41,7 +41,6 @@ namespace iValidator.Trace
 
         private bool _isVisioDiagram = false;
 
-        private frmOpenInformaticaXML _frmOpen = null;
         private frmObjectDialog _frmObjectDialog = null;
 
         #region Application Events
@@ -331,7 +330,7 @@ namespace iValidator.Trace
                 openFile = dialog.FileName;
             }
             // The chosen folder is remembered for the next open or save dialog.
-            clsAppSettings.Application_DiagramFolder = openFile.Substring(0, openFile.LastIndexOf("\\"));
+            clsAppSettings.Application_DiagramFolder = Path.GetDirectoryName(openFile);
 
             usrLoadExistingDiagram(openFile);
         }
@@ -414,7 +413,7 @@ namespace iValidator.Trace
                 }
             }
 
-            clsAppSettings.Application_DiagramFolder = saveFile.Substring(0, saveFile.LastIndexOf("\\"));
+            clsAppSettings.Application_DiagramFolder = Path.GetDirectoryName(saveFile);
             try
             {
                 usrSetStatusBarBusy(string.Format("Saving {0}", saveFile));

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using iValidator.Core;
-using iValidator.Core.DocGen;
 using iValidator.Core.Informatica;
 
 namespace iValidator.Trace

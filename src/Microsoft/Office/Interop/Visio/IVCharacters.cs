@@ -15,14 +15,14 @@ namespace Microsoft.Office.Interop.Visio
         int Begin { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(4)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(4)] [param: System.Runtime.InteropServices.In] set; }
 
         /// <summary>
-        /// Set-only indexer for one character property cell, applied across the Begin to End range.
+        /// Sets one character property cell across the Begin to End range. It is declared as the
+        /// accessor method, because C# refuses to call a set-only indexer as set_CharProps.
         /// </summary>
-        [System.Runtime.CompilerServices.IndexerName("CharProps")]
-        [System.Runtime.InteropServices.DispId(21)]
-        short this[[System.Runtime.InteropServices.In] short CellIndex] { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(21)] set; }
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(21)]
+        void set_CharProps([System.Runtime.InteropServices.In] short CellIndex, [System.Runtime.InteropServices.In] short value);
 
         /// <summary>
-        /// End pairs with Begin to mark the text range that Text and the indexer act on.
+        /// End pairs with Begin to mark the text range that Text and set_CharProps act on.
         /// </summary>
         [System.Runtime.InteropServices.DispId(9)]
         int End { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(9)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId(9)] [param: System.Runtime.InteropServices.In] set; }
