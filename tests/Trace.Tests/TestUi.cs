@@ -34,7 +34,7 @@ namespace iValidator.Trace.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
-            if (failure != null) { throw new Exception(failure.Message, failure); }
+            if (failure != null) { throw new Exception(failure.ToString(), failure); }
         }
 
         /// <summary>
@@ -55,7 +55,10 @@ namespace iValidator.Trace.Tests
         /// </summary>
         public static void CloseMainWindow(frmPortTrace frm)
         {
-            using (new DialogScript(DialogScript.AnyNo)) { frm.Close(); }
+            using (TestUi.Get<bool>(frm, "_isVisioDiagram") ? new DialogScript(DialogScript.AnyNo) : new DialogScript())
+            {
+                frm.Close();
+            }
             frm.Dispose();
         }
 
@@ -67,7 +70,8 @@ namespace iValidator.Trace.Tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
             }
         }
 

@@ -11,6 +11,7 @@ namespace iValidator.Trace
 	public partial class frmSelectInstancePorts : Form
 	{
 		private clsInfMapping _mapping;
+		private clsInfInstance _selectedInstance;
 
 		#region <Constructors>
 
@@ -69,7 +70,8 @@ namespace iValidator.Trace
 			this.lvwInstancePorts.Items.Clear();
 			if (this.tvwInstances.SelectedNode == null) return;
 			if (this.tvwInstances.SelectedNode.Tag == null) return;
-			foreach (clsInfField inf in ((clsInfInstance)this.tvwInstances.SelectedNode.Tag).Fields.Values)
+			this._selectedInstance = (clsInfInstance)this.tvwInstances.SelectedNode.Tag;
+			foreach (clsInfField inf in this._selectedInstance.Fields.Values)
 			{
 				// A port is skipped when its type is a substring of "/LOOKUP/", so an empty port
 				// type is skipped too.
@@ -93,12 +95,12 @@ namespace iValidator.Trace
 			get
 			{
 				var list = new List<clsInstanceField>();
-				// Only the currently selected instance's ports are listed, so every checked item
-				// belongs to the instance at the selected node. Nothing is checked when that node
-				// is missing, so it is not dereferenced in that case.
+				// Only the last selected instance's ports are listed, so every checked item belongs
+				// to it. It is kept from AfterSelect because the tree may lose its selection when
+				// the dialog closes.
 				if (this.lvwInstancePorts.CheckedItems.Count > 0)
 				{
-					var ins = (clsInfInstance)this.tvwInstances.SelectedNode.Tag;
+					var ins = this._selectedInstance;
 					foreach (ListViewItem item in this.lvwInstancePorts.CheckedItems)
 					{
 						var inf = (clsInfField)item.Tag;
