@@ -21,6 +21,9 @@ namespace Microsoft.Office.Interop.Visio
         private double _zoom = 1.0;
         private double _viewCenterX;
         private double _viewCenterY;
+        private bool _isWholePage = true;
+        private SizeF _fittedPageSize;
+        private Size _fittedViewSize;
 
         internal Window(Application application, Document document)
         {
@@ -102,9 +105,23 @@ namespace Microsoft.Office.Interop.Visio
             double pageWidth = page.PageSheet.get_CellsU("PageWidth").ResultIU;
             double pageHeight = page.PageSheet.get_CellsU("PageHeight").ResultIU;
             _zoom = 0.95 * Math.Min(ViewSize.Width / (pageWidth * 96), ViewSize.Height / (pageHeight * 96));
+            _isWholePage = true;
+            _fittedPageSize = new SizeF((float)pageWidth, (float)pageHeight);
+            _fittedViewSize = ViewSize;
             _viewCenterX = pageWidth / 2;
             _viewCenterY = pageHeight / 2;
             _application.OnChanged();
+        }
+
+        /// <summary>
+        /// While the view shows the whole page (as a new window does, until zoomed in or out), a
+        /// page or view of another size is fitted again.
+        /// </summary>
+        internal void KeepWholePage()
+        {
+            Page page = _document.Pages[1];
+            SizeF pageSize = new SizeF((float)page.PageSheet.get_CellsU("PageWidth").ResultIU, (float)page.PageSheet.get_CellsU("PageHeight").ResultIU);
+            if (_isWholePage && (pageSize != _fittedPageSize || ViewSize != _fittedViewSize)) { ZoomToPage(); }
         }
 
         /// <summary>
@@ -114,6 +131,7 @@ namespace Microsoft.Office.Interop.Visio
         internal void ZoomBy(double factor)
         {
             _zoom *= factor;
+            _isWholePage = false;
             List<Shape> selected = _selection.Where(shape => shape.IsOnPage).ToList();
             if (_application.Settings.CenterSelectionOnZoom && selected.Count > 0)
             {
