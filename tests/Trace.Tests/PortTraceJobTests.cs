@@ -189,6 +189,43 @@ namespace iValidator.Trace.Tests
         }
 
         [Fact]
+        public void NewFromRepositoryExportsTheChosenMappingThroughPmrep()
+        {
+            WithMainWindow(frm =>
+            {
+                string pmrepPath = clsAppSettings.Application_PmrepPath;
+                clsAppSettings.Application_PmrepPath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                    "..", "..", "..", "..", "..", "stubs", "pmrep", "bin", "Debug", "net48", "pmrep.exe"));
+                Action<Form> connectAndChoose = f =>
+                {
+                    TestUi.Get<TextBox>(f, "txtRepository").Text = "NOPE";
+                    TestUi.Click(f, "Handle_btnConnect_Click");
+                    Assert.True(f.Visible);
+                    TestUi.Get<TextBox>(f, "txtRepository").Text = "REP_DEV";
+                    TestUi.Click(f, "Handle_btnConnect_Click");
+                    TestUi.Get<ListBox>(f, "lstFolders").SelectedItem = "SALES";
+                    TestUi.Get<ListView>(f, "lvwObjects").Items.Cast<ListViewItem>().First(i => i.Text == "m_LOAD_CUSTOMER").Selected = true;
+                    TestUi.Click(f, "Handle_btnOK_Click");
+                };
+                try
+                {
+                    using (DialogScript script = new DialogScript(connectAndChoose, Answer(DialogResult.OK),
+                        ChooseMapping("m_LOAD_CUSTOMER"), ChoosePorts("DW_CUSTOMER", "CUSTOMER_ID")))
+                    {
+                        TestUi.Click(frm, "Handle_tsmiFileNewInformatica_Click");
+                        Assert.Contains("[NOPE]: the repository does not exist", script.Seen[1]);
+                    }
+                }
+                finally
+                {
+                    clsAppSettings.Application_PmrepPath = pmrepPath;
+                }
+                Assert.NotNull(Find(frm, "<DW_CUSTOMER.CUSTOMER_ID>"));
+                Assert.Contains("m_LOAD_CUSTOMER", frm.Text + PageOf(frm).Shapes[1].Shapes[1].Text);
+            });
+        }
+
+        [Fact]
         public void AddFieldsSkipsPortsAlreadyOnThePage()
         {
             WithMainWindow(frm =>
