@@ -23,7 +23,7 @@ namespace iValidator.Trace.Tests
         [Fact]
         public void DeferredSettingReachesTheFileOnlyWhenImmediateExecuteIsBack()
         {
-            string file = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "iValidator"), "PortTrace.config");
+            string file = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PortTrace"), "settings.config");
             clsAppSettings.Initialize();
             clsAppSettings.Form_frmSelectInstancePorts_Width = 700;
 

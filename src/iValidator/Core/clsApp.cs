@@ -24,7 +24,7 @@ namespace iValidator.Core
             {
                 if (_appTempFolder == null)
                 {
-                    _appTempFolder = Path.Combine(Path.GetTempPath(), string.Format("iValidator.{0}", Guid.NewGuid().ToString("N")));
+                    _appTempFolder = Path.Combine(Path.GetTempPath(), string.Format("PortTrace.{0}", Guid.NewGuid().ToString("N")));
                 }
                 Directory.CreateDirectory(_appTempFolder);
                 return _appTempFolder;

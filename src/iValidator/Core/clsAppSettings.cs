@@ -17,13 +17,13 @@ namespace iValidator.Core
         private static bool _isImmediateExecute = true;
 
         /// <summary>
-        /// The settings file: iValidator\PortTrace.config under the application-data folder.
+        /// The settings file: PortTrace\settings.config under the application-data folder.
         /// </summary>
         private static string SettingsFile
         {
             get
             {
-                return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "iValidator"), "PortTrace.config");
+                return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PortTrace"), "settings.config");
             }
         }
 
