@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Microsoft.Office.Interop.Visio
 {
     /// <summary>
-    /// The connects of a page at the time it was read, 1-based.
+    /// The connects of a page at the time it was read.
     /// </summary>
     public class Connects : IEnumerable
     {
@@ -21,11 +21,6 @@ namespace Microsoft.Office.Interop.Visio
             get { return _connects.Count; }
         }
 
-        public Connect this[int Index]
-        {
-            get { return _connects[Index - 1]; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return _connects.GetEnumerator();
@@ -33,27 +28,20 @@ namespace Microsoft.Office.Interop.Visio
     }
 
     /// <summary>
-    /// One glued end: FromSheet is the connector, ToSheet the shape it is glued to.
+    /// One glued end: FromSheet is the connector.
     /// </summary>
     public class Connect
     {
         private readonly Shape _fromSheet;
-        private readonly Shape _toSheet;
 
-        internal Connect(Shape fromSheet, Shape toSheet)
+        internal Connect(Shape fromSheet)
         {
             _fromSheet = fromSheet;
-            _toSheet = toSheet;
         }
 
         public Shape FromSheet
         {
             get { return _fromSheet; }
-        }
-
-        public Shape ToSheet
-        {
-            get { return _toSheet; }
         }
     }
 }

@@ -11,11 +11,6 @@ namespace Microsoft.Office.Interop.Visio
     {
         private readonly List<Master> _masters = new List<Master>();
 
-        public int Count
-        {
-            get { return _masters.Count; }
-        }
-
         public Master this[string NameUIDOrIndex]
         {
             get

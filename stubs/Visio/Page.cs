@@ -56,8 +56,8 @@ namespace Microsoft.Office.Interop.Visio
                 List<Connect> connects = new List<Connect>();
                 foreach (Shape shape in _shapes)
                 {
-                    if (shape.BeginGlue != null) { connects.Add(new Connect(shape, shape.BeginGlue.Shape)); }
-                    if (shape.EndGlue != null) { connects.Add(new Connect(shape, shape.EndGlue.Shape)); }
+                    if (shape.BeginGlue != null) { connects.Add(new Connect(shape)); }
+                    if (shape.EndGlue != null) { connects.Add(new Connect(shape)); }
                 }
                 return new Connects(connects);
             }

@@ -29,10 +29,5 @@ namespace Microsoft.Office.Interop.Visio
         {
             get { return _shapes; }
         }
-
-        internal void Add(Shape shape)
-        {
-            if (!_shapes.Contains(shape)) { _shapes.Add(shape); }
-        }
     }
 }
