@@ -261,6 +261,18 @@ namespace iValidator.Trace.Tests
                 using (new DialogScript(look)) { TestUi.Click(frm, "Handle_tsmiEditTraceBackward_Click"); }
                 Assert.Equal(new[] { NET }, offered);
 
+                // a double click on a port that is not ticked takes that port
+                ClickOn(frm, Find(frm, NET));
+                Action<Form> doubleClick = f =>
+                {
+                    TreeView tvw = TestUi.Get<TreeView>(f, "tvwPorts");
+                    tvw.SelectedNode = Nodes(tvw.Nodes).Last(n => n.Tag is clsInstanceField);
+                    TestUi.Click(f, "Handle_tvwPorts_DoubleClick");
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                };
+                using (new DialogScript(doubleClick)) { TestUi.Click(frm, "Handle_tsmiEditTraceBackward_Click"); }
+                Assert.NotNull(Find(frm, "<EXP_ORDERS.V_TAX>|" + NET));
+
                 int count = PageOf(frm).Shapes.Count;
                 ClickOn(frm, PageOf(frm).Shapes[1]);
                 using (DialogScript script = new DialogScript(Answer(DialogResult.OK)))

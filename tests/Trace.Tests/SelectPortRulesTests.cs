@@ -56,11 +56,25 @@ namespace iValidator.Trace.Tests
             });
         }
 
-        private static frmSelectPort Open(string instance, string field, bool isForward)
+        [Fact]
+        public void AutoCompleteAcceptsTheFirstLinkedPortWhenShown()
+        {
+            TestUi.Run(() =>
+            {
+                using (frmSelectPort frm = Open("EXP_ORDERS", "ORDER_AMOUNT", true, true))
+                {
+                    TestUi.Click(frm, "Handle_frmSelectPort_Shown");
+                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    Assert.Equal("<EXP_ORDERS.V_TAX>", frm.usrSelectedInstanceFields.Single().Key);
+                }
+            });
+        }
+
+        private static frmSelectPort Open(string instance, string field, bool isForward, bool isAutoComplete = false)
         {
             clsInfMapping map = new clsInfFile(TestUi.ExportFile).Repositories["REP_DEV"].Folders["SALES"].Mappings["M_LOAD_ORDERS"];
             clsInfInstance ins = map.Instances[instance];
-            return new frmSelectPort(new clsInstanceField(ins, ins.Fields[field]), isForward, false);
+            return new frmSelectPort(new clsInstanceField(ins, ins.Fields[field]), isForward, isAutoComplete);
         }
 
         /// <summary>

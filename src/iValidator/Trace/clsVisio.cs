@@ -26,6 +26,7 @@ namespace iValidator.Trace
             entity.get_CellsU("LockDelete"  ).ResultIU = 1.0;
             entity.get_CellsU("LockTextEdit").ResultIU = 1.0;
             entity.get_CellsU("LockFormat"  ).ResultIU = 1.0;
+            entity.get_CellsU("LockRotate"  ).ResultIU = 1.0;
             entity.get_CellsU("LockBegin"   ).ResultIU = 1.0;
             entity.get_CellsU("LockEnd"     ).ResultIU = 1.0;
             entity.get_CellsU("SelectMode"  ).ResultIU = 0.0;

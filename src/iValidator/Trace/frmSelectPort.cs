@@ -16,7 +16,7 @@ namespace iValidator.Trace
         private clsInstanceField _startingInstanceField;
 
         /// <summary>
-        /// When set, the dialog tries to accept the linked ports as soon as it is shown
+        /// When set, the dialog tries to accept the first linked port as soon as it is shown
         /// without asking the user.
         /// </summary>
         private bool _isAutoComplete;
@@ -43,8 +43,9 @@ namespace iValidator.Trace
             lblSelectedInstancePort.Text = _startingInstanceField.Field.Name;
             rtbSelectedInstancePort.Text = _startingInstanceField.Field.DiagramExpression;
 
-            // Allow several ports to be checked in the tree
-            tvwPorts.CheckBoxes = true;
+            // Allow several ports to be checked in the tree; auto-complete takes the highlighted
+            // port instead.
+            tvwPorts.CheckBoxes = !isAutoComplete;
 
             // Exactly one radio button is set here; the handler of the checked one builds the
             // initial list of linked ports from the starting field.
@@ -197,7 +198,11 @@ namespace iValidator.Trace
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         private void Handle_tvwPorts_DoubleClick(object sender, EventArgs e)
         {
-            // A double click behaves like OK, closing only when at least one port is checked.
+            // A double click checks the highlighted port and behaves like OK.
+            if (tvwPorts.SelectedNode != null && tvwPorts.SelectedNode.Tag is clsInstanceField)
+            {
+                tvwPorts.SelectedNode.Checked = true;
+            }
             Handle_btnOK_Click(null, null);
         }
 
