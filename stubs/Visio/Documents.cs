@@ -53,8 +53,7 @@ namespace Microsoft.Office.Interop.Visio
         /// </summary>
         internal Document Load(string path)
         {
-            Document document = DocumentFile.Read(_application, path);
-            _documents.Add(document);
+            Document document = OpenEx(path, 0);
             _application.OnChanged();
             return document;
         }
