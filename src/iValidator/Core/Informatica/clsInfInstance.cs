@@ -36,9 +36,7 @@ namespace iValidator.Core.Informatica
             { "Stored Procedure", "SP" },
             { "Mapplet", "MPLT" },
             { "Input Transformation", "IN" },
-            { "Output Transformation", "OUT" },
-            { "SQL", "SQL" },
-            { "Java", "JTX" }
+            { "Output Transformation", "OUT" }
         };
 
         #endregion Fields
