@@ -21,9 +21,9 @@ namespace iValidator.Trace
     {
         private const string _MASTER_TITLE = "Title";
         private const string _MASTER_INSTANCEFIELD = "InstanceField";
-        private const string _MASTER_INSTANCEFIELD2 = "InstanceField.";
+        private const string _MASTER_INSTANCEFIELD_PREFIX = "InstanceField.";
         private const string _MASTER_CONNECTOR = "ConnectorNS";
-        private const string _MASTER_CONNECTOR2 = "ConnectorNS.";
+        private const string _MASTER_CONNECTOR_PREFIX = "ConnectorNS.";
         private const string _PROPERTY_INSTANCEKEY = "Prop.InstanceKey";
         private const string _PROPERTY_FIELDKEY = "Prop.FieldKey";
 
@@ -879,7 +879,7 @@ namespace iValidator.Trace
             // the exact master name or the "InstanceField." prefix.
             if (_visWin.Selection[1].RootShape != null
             && _visWin.Selection[1].RootShape.Master.Name != _MASTER_INSTANCEFIELD
-            && !_visWin.Selection[1].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+            && !_visWin.Selection[1].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
             {
                 MessageBox.Show(this, "Selected object is not a field.\n\nPlease select a single field to trace.", "Trace Field");
                 return;
@@ -928,7 +928,7 @@ namespace iValidator.Trace
                 if (_visWin.Selection[i].RootShape != null)
                 {
                     if (_visWin.Selection[i].RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || _visWin.Selection[i].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || _visWin.Selection[i].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         fieldCount++;
                     }
@@ -944,7 +944,7 @@ namespace iValidator.Trace
                 if (_visWin.Selection[i].RootShape != null)
                 {
                     if (_visWin.Selection[i].RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || _visWin.Selection[i].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || _visWin.Selection[i].RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         // Field shapes are created locked, so LockDelete has to be cleared before
                         // Delete succeeds.
@@ -960,7 +960,7 @@ namespace iValidator.Trace
                 if (_visPage.Shapes[i].Master != null)
                 {
                     if (_visPage.Shapes[i].Master.Name == _MASTER_CONNECTOR
-                    || _visPage.Shapes[i].Master.Name.StartsWith(_MASTER_CONNECTOR2))
+                    || _visPage.Shapes[i].Master.Name.StartsWith(_MASTER_CONNECTOR_PREFIX))
                     {
                         // A glued connector end has a formula that refers to its shape
                         // ("PAR(...)"). Once a field is deleted, that end is left with a constant,
@@ -1000,7 +1000,7 @@ namespace iValidator.Trace
                 if (shape.RootShape != null)
                 {
                     if (shape.RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         clsVisio.VisioLockEntityForEdit(shape);
                     }
@@ -1016,7 +1016,7 @@ namespace iValidator.Trace
                 if (shape.RootShape != null)
                 {
                     if (shape.RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         clsVisio.VisioUnlockEntityForEdit(shape);
                     }
@@ -1035,7 +1035,7 @@ namespace iValidator.Trace
                 if (shape.RootShape != null)
                 {
                     if (shape.RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         bool hasFromConnections = false;
                         bool hasToConnections = false;
@@ -1084,7 +1084,7 @@ namespace iValidator.Trace
                 if (shape.RootShape != null)
                 {
                     if (shape.RootShape.Master.Name == _MASTER_INSTANCEFIELD
-                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD2))
+                    || shape.RootShape.Master.Name.StartsWith(_MASTER_INSTANCEFIELD_PREFIX))
                     {
                         clsVisio.VisioColorEntityAsLeaf(shape, false);
                     }
