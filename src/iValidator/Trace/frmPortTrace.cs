@@ -537,7 +537,7 @@ namespace iValidator.Trace
             clsInfMapping mapping = startingInstanceFields[0].Instance.Mapping;
 
             Shape introShape = _visPage.Drop(_visStencil.Masters[_MASTER_TITLE], 1.0, 1.0);
-            introShape.Shapes[(short)1].Text = string.Format("{0} - Port Trace", mapping.Name);
+            introShape.Shapes[1].Text = string.Format("{0} - Port Trace", mapping.Name);
             StringBuilder sbTitle = new StringBuilder();
 
             sbTitle.Append(string.Format("repository: {0} at {1}\n", mapping.Repository.Name, mapping.Repository.ExportDate));
@@ -547,12 +547,12 @@ namespace iValidator.Trace
             sbTitle.Append("\n");
             sbTitle.Append(new string('-', 40));
             sbTitle.Append("\nDiagram created by iValidator Port Trace (jordan smith)");
-            introShape.Shapes[(short)2].Text = sbTitle.ToString();
+            introShape.Shapes[2].Text = sbTitle.ToString();
             clsVisio.VisioLockEntity(introShape);
             // The title skips superselection so clicks reach its sub-shapes. Its heading stays
             // editable while the rest of the title remains locked.
             introShape.get_CellsU("SelectMode").ResultIU = (double)VisCellVals.visSelModeSkipSuper;
-            introShape.Shapes[(short)1].get_CellsU("LockTextEdit").ResultIU = 0;
+            introShape.Shapes[1].get_CellsU("LockTextEdit").ResultIU = 0;
             #endregion CREATE INTRO SHAPE
 
             #region CREATE STARTING INSTANCE FIELD SHAPE
@@ -768,7 +768,7 @@ namespace iValidator.Trace
             fieldShape.get_CellsU(_PROPERTY_INSTANCEKEY).Formula = string.Format("\"{0}\"", instanceField.Instance.Key);
             fieldShape.get_CellsU(_PROPERTY_FIELDKEY).Formula = string.Format("\"{0}\"", instanceField.Field.Key);
 
-            fieldShape.Shapes[(short)1].Text = string.Format("{0}\n{1}\n{2} {3}",
+            fieldShape.Shapes[1].Text = string.Format("{0}\n{1}\n{2} {3}",
               instanceField.Instance.Name, instanceField.Field.FullName, instanceField.Field.PortType.ToLower(), instanceField.Field.FullDataType.ToLower());
             System.Drawing.Color fillColor;
             switch (instanceField.Instance.TransformationType)
@@ -791,14 +791,14 @@ namespace iValidator.Trace
             }
             // The fill colour depends on the transformation type. Any type not listed here uses
             // the transformation colour.
-            fieldShape.Shapes[(short)1].get_CellsU("FillForegnd").Formula = clsVisio.VisioBuildColorFormula(fillColor);
+            fieldShape.Shapes[1].get_CellsU("FillForegnd").Formula = clsVisio.VisioBuildColorFormula(fillColor);
 
-            fieldShape.Shapes[(short)2].Text = clsUtility.WrapText(instanceField.Field.DiagramExpression, 100);
+            fieldShape.Shapes[2].Text = clsUtility.WrapText(instanceField.Field.DiagramExpression, 100);
 
             // The whole label is reset to plain style first, so only the range below ends up bold.
             Characters chars = fieldShape.Shapes[1].Characters;
             chars.Begin = 0;
-            chars.End = fieldShape.Shapes[(short)1].Text.Length;
+            chars.End = fieldShape.Shapes[1].Text.Length;
             chars.set_CharProps((short)VisCellIndices.visCharacterStyle, 0);
             // Only the field name, the second line of the label, is bolded. It starts after the
             // instance name and its newline. For example, instance "EXP" (3 characters) and field
