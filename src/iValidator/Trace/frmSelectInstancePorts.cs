@@ -100,11 +100,9 @@ namespace iValidator.Trace
 				// the dialog closes.
 				if (this.lvwInstancePorts.CheckedItems.Count > 0)
 				{
-					var ins = this._selectedInstance;
 					foreach (ListViewItem item in this.lvwInstancePorts.CheckedItems)
 					{
-						var inf = (clsInfField)item.Tag;
-						list.Add(new clsInstanceField(ins, inf));
+						list.Add(new clsInstanceField(this._selectedInstance, (clsInfField)item.Tag));
 					}
 				}
 				return list;
